@@ -22,9 +22,9 @@ namespace SAGE1_SFT_S02XY
                 XmlNode root = doc.SelectSingleNode("/RTU_SETUP/@VER");
 
                 // The VER attribute value must be longer than 13 characters; the version is
-                // whatever follows them. A missing file, missing attribute or shorter value is
-                // caught below and gives null.
-                return root.Value.Substring(13);
+                // whatever follows them. A missing file or attribute (caught below) or a value of
+                // 13 characters or fewer gives null.
+                return root.Value.Length > 13 ? root.Value.Substring(13) : null;
             }
             catch
             {
@@ -58,6 +58,7 @@ namespace SAGE1_SFT_S02XY
 
         public void printErrorMsg(string msg, int type)
         {
+            System.Console.Error.WriteLine("Error " + type + ": " + msg);
         }
     }
 }
