@@ -19,12 +19,12 @@ namespace SAGE1_SFT_S02XY
             try
             {
                 doc.Load(Path.Combine(sPath, "rtusetup.xml"));
-                XmlNode root = doc.SelectSingleNode("/RTU_SETUP/@VER");
+                XmlNode ver = doc.SelectSingleNode("/RTU_SETUP/@VER");
 
                 // The VER attribute value must be longer than 13 characters; the version is
                 // whatever follows them. A missing file or attribute (caught below) or a value of
                 // 13 characters or fewer gives null.
-                return root.Value.Length > 13 ? root.Value.Substring(13) : null;
+                return ver.Value.Length > 13 ? ver.Value.Substring(13) : null;
             }
             catch
             {
